@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class CoinTrigger : MonoBehaviour
+{
+    private Animator animator;
+    private AudioSource audioSource;
+    public AudioClip coinClip;
+
+    void Awake()
+    {
+        animator = gameObject.GetComponent<Animator>();
+        animator.SetBool("isTrigger", false);
+        audioSource = GetComponent<AudioSource>();
+    }
+    public void OnEnable()
+    {
+        animator.SetBool("isTrigger", false);
+    }
+    void OnTriggerEnter(Collider other)
+    {
+        PlayerController playerMotor = other.GetComponent<PlayerController>();
+        Animator pa = other.GetComponent<Animator>();
+        // A coin counts only when the player is mid-jump.
+        if (pa.GetBool("Jump"))
+        {
+            audioSource.PlayOneShot(coinClip);
+            animator.SetBool("isTrigger", true);
+            playerMotor.Score++;
+        }
+    }
+}

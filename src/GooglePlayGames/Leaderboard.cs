@@ -1,0 +1,10 @@
+using System;
+
+namespace GooglePlayGames {
+/// <summary>
+/// Callback receives whether the progress report succeeded.
+/// </summary>
+internal delegate void ReportProgress(string id,
+        double progress,
+        Action<bool> callback);
+}

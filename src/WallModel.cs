@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Enable and disable hooks hold no logic.
+/// </summary>
+public class WallModel : MonoBehaviour {
+
+    public void OnEnable()
+    {
+        
+    }
+
+    private void OnDisable () {
+		
+	}
+    
+}
