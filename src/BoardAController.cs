@@ -25,6 +25,7 @@ public class BoardAController : MonoBehaviour {
         // Built in Start, after Awake; FixedUpdate only begins after Start, so boardModel is set
         // by then.
         boardModel = new BoardModel(wallModel,trigger,triggerFront, coinTrigger, jumpTrigger,imagePanel,recordTxt,currentTxt,canvas,coins);
+        boardModel.CreateFrontTiles(0, 0);
     }
 
     private void Awake() {

@@ -124,6 +124,7 @@ public class BoardModel
         CanvasGroup canvasgroup = GameObject.Find("Play Panel").GetComponent<CanvasGroup>();
         canvasgroup.alpha = 1;
         playerController.SetFall(false);
+        CreateFrontTiles(0, 0);
     }
     public void RecycleSceneComponents()
     {
