@@ -78,26 +78,17 @@ public static class Program
             Console.WriteLine("no button for " + handler);
             return;
         }
-        GameObject button = buttons.ContainsKey(handler) ? GameObject.Find(buttons[handler]) : target.gameObject;
+        MethodInfo method = target.GetType().GetMethod(handler);
+        Type parameter = method.GetParameters().FirstOrDefault()?.ParameterType;
+        GameObject button = buttons.ContainsKey(handler) ? GameObject.Find(buttons[handler]) : parameter == typeof(Button) ? GameObject.Find("Sound Button") : target.gameObject;
         if (!button.GetComponent<Button>()?.interactable ?? false)
         {
             Console.WriteLine(button.name + " is off");
             return;
         }
-        MethodInfo method = target.GetType().GetMethod(handler);
-        object[] args = method.GetParameters().Select(p => Argument(p.ParameterType, ref button)).ToArray();
+        object argument = parameter == typeof(Canvas) ? UnityEngine.Object.FindObjectsOfType<Canvas>()[0] : parameter == typeof(Image) ? GameObject.Find("Overlay").GetComponent<Image>() : button.GetComponent<Button>();
         EventSystem.current.currentSelectedGameObject = button;
-        method.Invoke(target, args);
-    }
-
-    private static object Argument(Type type, ref GameObject button)
-    {
-        if (type == typeof(Canvas))
-            return UnityEngine.Object.FindObjectsOfType<Canvas>()[0];
-        if (type == typeof(Image))
-            return GameObject.Find("Overlay").GetComponent<Image>();
-        button = GameObject.Find("Sound Button");
-        return button.GetComponent<Button>();
+        method.Invoke(target, parameter == null ? null : new[] { argument });
     }
 
     // The screen as text: each active object with its position and what it shows.

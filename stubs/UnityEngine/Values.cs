@@ -85,11 +85,6 @@ namespace UnityEngine
             get { return new Vector3(Wrap(angles.x), Wrap(angles.y), Wrap(angles.z)); }
         }
 
-        public static Quaternion identity
-        {
-            get { return new Quaternion(); }
-        }
-
         public static Quaternion Euler(float x, float y, float z)
         {
             return new Quaternion { angles = new Vector3(x, y, z) };
