@@ -23,9 +23,10 @@ public static class Play
         PlayerPrefs.DeleteAll();
         prefs?.Invoke();
         UnityEngine.Random.InitState(seed);
-        return Output(() => Application.LoadLevel("AlternativeScene"));
+        return Restart();
     }
 
+    // A new start of the program on what was saved.
     public static string Restart()
     {
         Engine.Reset();
