@@ -19,9 +19,9 @@ public class HUDFPS : MonoBehaviour
 
     void Update()
     {
-        timeleft -= Time.deltaTime;
+        timeleft -= Time.unscaledDeltaTime;
         // Sums per-frame FPS scaled by timeScale, so a paused game (timeScale 0) reads 0.
-        accum += Time.timeScale / Time.deltaTime;
+        accum += Time.timeScale / Time.unscaledDeltaTime;
         ++frames;
         // Interval ended - update GUI text and start new interval
         if (timeleft <= 0.0)

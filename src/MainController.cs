@@ -82,9 +82,9 @@ public class MainController : MonoBehaviour
         ObjectPoolExtensions.CreatePool(worldObjects[4], 11);
     }
 
-    void FixedUpdate()
+    void Update()
     {
-        // The sound sprites are refreshed every physics step while stopped, so they follow volume
+        // The sound sprites are refreshed every frame while stopped, so they follow volume
         // changes made on another panel.
         if (playerController.Stop)
         {

@@ -63,7 +63,7 @@ public class NavigationController : MonoBehaviour
     {
         audioSource.Play();
         // This toggle does not save to PlayerPrefs, unlike DisableOrEnableAllSounds.
-        AudioListener.volume = AudioListener.volume == 0 ? 50 : 0;
+        AudioListener.volume = AudioListener.volume == 0 ? 0.7f : 0;
     }
     public void QuitTutorialPanel(Canvas canvas)
     {

@@ -2,7 +2,7 @@ using UnityEngine;
 using GoogleMobileAds.Api;
 
 /// <summary>
-/// Holds one interstitial that is reloaded after each display.
+/// Holds one interstitial that is reloaded once each display is closed.
 /// </summary>
 public class RequestBanner {
 
@@ -19,6 +19,8 @@ public class RequestBanner {
         }
 
         interstitial = new InterstitialAd(adUnitId);
+        // The ad on screen is destroyed and replaced only once the player has closed it.
+        interstitial.AdClosed += (sender, args) => LoadInterstitial();
 
         // Create an empty ad request.
         request = new AdRequest.Builder().Build();
@@ -28,14 +30,13 @@ public class RequestBanner {
 
     /// <summary>
     /// Shows only an ad that finished loading; otherwise nothing is shown and no reload starts.
-    /// LoadInterstitial must run first.
+    /// Closing the ad shown reloads it. LoadInterstitial must run first.
     /// </summary>
     public void GameOver()
     {
         if (interstitial.IsLoaded())
         {
             interstitial.Show();
-            LoadInterstitial();
         }
 
 

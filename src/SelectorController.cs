@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Redraws the shop buy button every physics step from the current position and from PrefsModel
+/// Redraws the shop buy button every frame from the current position and from PrefsModel
 /// ownership flags.
 /// </summary>
 public class SelectorController : MonoBehaviour {
@@ -32,7 +32,7 @@ public class SelectorController : MonoBehaviour {
         prefsModel = new PrefsModel();
         audioSource = GameObject.Find("SoundEffectButton").GetComponent<AudioSource>();
     }
-    void FixedUpdate()
+    void Update()
     {
         ColorBlock onBuyColor = ColorBlock.defaultColorBlock;
         onBuyColor.normalColor = new Color(132f/255f, 210f/255f, 26f/255f);

@@ -111,9 +111,11 @@ public class GameTests
         Run("hold 1");
         WaitStop();
 
-        string[] restarts = Enumerable.Range(0, 6).Select(i => Run("click RestartScene")).ToArray();
+        string[] restarts = Enumerable.Range(0, 6).Select(i => Run("wait 1", "click RestartScene")).ToArray();
 
         Assert.Equal(new[] { false, false, true, false, false, true }, restarts.Select(r => r.Contains("Interstitial shown")));
+        // The ad shown stays up until the player closes it at the next frame.
+        Assert.StartsWith("Interstitial closed", restarts[3]);
         Assert.Equal(new Vector3(0, 0, 0), Position);
         Assert.Equal(0, Goat.Jumps + Goat.Score);
         Assert.Equal(false, Parameter("Game Over Panel", "isGameOver"));

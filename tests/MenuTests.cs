@@ -77,10 +77,12 @@ public class MenuTests
         WaitStop();
         Run("wait 1");
         Assert.All(Object.FindObjectsOfType<Button>(), b => Assert.Equal("sound_off_btn", b.GetComponent<Image>().sprite.name));
+        Run("click EnableOrDisableAuido");
+        Assert.Equal(0.7f, AudioListener.volume);
     }
 
     [Fact]
-    public void EscapeLeavesARunForTheMenuAndQuitsFromTheMenu()
+    public void EscapeLeavesARunForTheMenuAndQuitsFromTheMenuOrThePause()
     {
         Begin();
         Run("wait 5", "key Escape");
@@ -88,6 +90,10 @@ public class MenuTests
         Assert.False(Engine.quit);
 
         Run("key Escape");
+        Assert.True(Engine.quit);
+
+        Begin();
+        Run("click PauseGame", "key Escape");
         Assert.True(Engine.quit);
     }
 

@@ -101,13 +101,14 @@ namespace UnityEngine
             Starts();
         }
 
-        // One frame: Start where due, FixedUpdate and a physics step while the time scale is above 0,
-        // then Update; a scene asked for during the frame loads at its end.
+        // One frame: the ad on screen is closed, Start where due, FixedUpdate and a physics step while the
+        // time scale is above 0, then Update; a scene asked for during the frame loads at its end.
         internal static void Frame()
         {
             inFrame = true;
             try
             {
+                GoogleMobileAds.Api.InterstitialAd.CloseOnScreen();
                 Starts();
                 if (Time.timeScale > 0)
                 {
@@ -134,6 +135,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             GooglePlayGames.PlayGamesPlatform.Instance = null;
+            GoogleMobileAds.Api.InterstitialAd.onScreen = null;
             foreach (GameObject g in objects)
                 g.destroyed = true;
             objects.Clear();
@@ -243,7 +245,12 @@ namespace UnityEngine
 
         public static float deltaTime
         {
-            get { return 0.02f * timeScale; }
+            get { return unscaledDeltaTime * timeScale; }
+        }
+
+        public static float unscaledDeltaTime
+        {
+            get { return 0.02f; }
         }
     }
 
