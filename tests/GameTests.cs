@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// Issues 3 and 4: the start, the saved data, and a run from the first stretch to the restart.
+// The start, the saved data, and a run from the first stretch to the restart.
 public class GameTests
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// Issue 5: the game scene's handlers, clicked as a player would.
+// The game scene's handlers, clicked as a player would.
 public class MenuTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Issue 7: the layout scalers, the FPS counter, the followers, the music, the saved data and
+// The layout scalers, the FPS counter, the followers, the music, the saved data and
 // TruncateVector.
 public class PartsTests
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// Issue 6: browsing, buying and selecting goats, and the bought goat in the game.
+// Browsing, buying and selecting goats, and the bought goat in the game.
 public class ShopTests
 {
     private static void OpenShop(int coins)
