@@ -41,11 +41,11 @@ public class MainController : MonoBehaviour
         Button[] buttons = FindObjectsOfType<Button>();
         // Two buttons named "Sound Button" are expected, one on the play panel and one on the
         // pause panel. ElementAt(1) throws if fewer than two are found.
-        var dize = from button in buttons.Cast<Button>()
-                   where button.name.Equals("Sound Button")
-                   select button;
-        imageButtonS = dize.ElementAt(0).GetComponent<Image>();
-        imageButtonP = dize.ElementAt(1).GetComponent<Image>();
+        var soundButtons = from button in buttons
+                           where button.name.Equals("Sound Button")
+                           select button;
+        imageButtonS = soundButtons.ElementAt(0).GetComponent<Image>();
+        imageButtonP = soundButtons.ElementAt(1).GetComponent<Image>();
 
         sound_off_btn = Resources.Load<Sprite>("sound_off_btn");
         sound_on_btn = Resources.Load<Sprite>("sound_on_btn");
@@ -104,8 +104,7 @@ public class MainController : MonoBehaviour
             // Escape leaves a running game for the menu, and quits the app from anywhere else.
             if (playerController.StartGame)
             {
-                var nc = GetComponent<NavigationController>();
-                nc.GoToMainMenu();
+                GetComponent<NavigationController>().GoToMainMenu();
 
             }
             else
