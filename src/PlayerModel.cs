@@ -94,9 +94,8 @@ public class PlayerModel{
     #region METHODS
     public void RunPlayer(bool stop)
     {
-        // Despite its name this holds the vertical velocity, kept so walking never cancels gravity
-        // or a jump arc.
-        float horizontal = this.rigidbody.velocity.y;
+        // The vertical velocity is kept so walking never cancels gravity or a jump arc.
+        float vertical = this.rigidbody.velocity.y;
 
         if (!stop)
         {
@@ -105,10 +104,10 @@ public class PlayerModel{
             switch (Direction)
             {
                 case 0:
-                    rigidbody.velocity = new Vector3(speed, horizontal, 0);
+                    rigidbody.velocity = new Vector3(speed, vertical, 0);
                     break;
                 case 1:
-                    rigidbody.velocity = new Vector3(0, horizontal, speed);
+                    rigidbody.velocity = new Vector3(0, vertical, speed);
                     break;
             }
         }
@@ -172,7 +171,7 @@ public class PlayerModel{
     {
         // Fall is recomputed every call, so it turns false again if the goat is ever back above
         // -8.
-        this.Fall = player.transform.position.y < -8 ? true : false;
+        this.Fall = player.transform.position.y < -8;
         if (this.Fall)
         {
             animator.SetBool("Squash", false);
