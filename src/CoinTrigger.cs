@@ -19,14 +19,14 @@ public class CoinTrigger : MonoBehaviour
     }
     void OnTriggerEnter(Collider other)
     {
-        PlayerController playerMotor = other.GetComponent<PlayerController>();
-        Animator pa = other.GetComponent<Animator>();
+        PlayerController playerController = other.GetComponent<PlayerController>();
+        Animator playerAnimator = other.GetComponent<Animator>();
         // A coin counts only when the player is mid-jump.
-        if (pa.GetBool("Jump"))
+        if (playerAnimator.GetBool("Jump"))
         {
             audioSource.PlayOneShot(coinClip);
             animator.SetBool("isTrigger", true);
-            playerMotor.Score++;
+            playerController.Score++;
         }
     }
 }
