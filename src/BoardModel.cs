@@ -57,13 +57,13 @@ public class BoardModel
             // the origin.
             if (z == 0)
             {
-                position = new Vector3((i + x) * 1.0f, -11f, z * 1.0f);
+                position = new Vector3(i + x, -11f, z);
                 wallModel.tag = "Decoration";
                 wallModel.Spawn(position);
             }
             if (i > middle)
             {
-                position = new Vector3((i + x) * 1.0f, -11f, z * 1.0f);
+                position = new Vector3(i + x, -11f, z);
                 if (i == middle + 1 && coinSpawn == 3 && z != 0)
                     coinTrigger.Spawn(new Vector3(position.x, 0.05f, position.z), Quaternion.Euler(0,180,0));
                 wallModel.Spawn(position, Quaternion.Euler(new Vector3(0, 90, 0)));
