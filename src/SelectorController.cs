@@ -59,57 +59,57 @@ public class SelectorController : MonoBehaviour {
                 // Only positions 0, 1, 6, 10 and 11 change arrow interactability. Other positions
                 // keep the last state set.
                 leftButton.interactable = false;
-                buyButton.GetComponent<Button>().colors = onSelectColor;
+                buyButton.colors = onSelectColor;
                 priceTxt.text = "SELECT";
                 break;
             case 1:
                 leftButton.interactable = true;
                 priceTxt.text = (prefsModel.P2 == 0) ? "10" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P2 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P2 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 2:
                 priceTxt.text = (prefsModel.P3 == 0) ? "50" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P3 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P3 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 3:
                 priceTxt.text = (prefsModel.P4 == 0) ? "100" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P4 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P4 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 4:
                 priceTxt.text = (prefsModel.P5 == 0) ? "150" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P5 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P5 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 5:
                 priceTxt.text = (prefsModel.P6 == 0) ? "300" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P6 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P6 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 6:
                 rightButton.interactable = true;
                 priceTxt.text = (prefsModel.P7 == 0) ? "300" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P7 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P7 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 7:
                 priceTxt.text = (prefsModel.P8 == 0) ? "300" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P8 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P8 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 8:
                 priceTxt.text = (prefsModel.P9 == 0) ? "400" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P9 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P9 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 9:
                 priceTxt.text = (prefsModel.P10 == 0) ? "400" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P10 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P10 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 10:
                 rightButton.interactable = true;
                 priceTxt.text = (prefsModel.P11 == 0) ? "400" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P11 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P11 == 0 ? onBuyColor : onSelectColor;
                 break;
             case 11:
                 // Position 11 is the last character, so the right arrow is disabled there.
                 rightButton.interactable = false;
                 priceTxt.text = (prefsModel.P12 == 0) ? "400" : "SELECT";
-                buyButton.GetComponent<Button>().colors = prefsModel.P12 == 0 ? onBuyColor : onSelectColor;
+                buyButton.colors = prefsModel.P12 == 0 ? onBuyColor : onSelectColor;
                 break;
             default:
                 break;
@@ -121,7 +121,7 @@ public class SelectorController : MonoBehaviour {
         {
             selectedImage.enabled = true;
             priceTxt.text = "SELECTED";
-            buyButton.GetComponent<Button>().colors = disableBuyColor;
+            buyButton.colors = disableBuyColor;
         }
         else
             selectedImage.enabled = false;
