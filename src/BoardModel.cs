@@ -121,8 +121,7 @@ public class BoardModel
         player.GetComponent<Animator>().SetBool("Walk", true);
         guipsy.GetComponent<Animator>().SetBool("GoatFall", false);
         imagePanel.color = new Color(0, 0, 0, 0);
-        CanvasGroup canvasgroup = GameObject.Find("Play Panel").GetComponent<CanvasGroup>();
-        canvasgroup.alpha = 1;
+        GameObject.Find("Play Panel").GetComponent<CanvasGroup>().alpha = 1;
         playerController.SetFall(false);
         CreateFrontTiles(0, 0);
     }
@@ -163,8 +162,7 @@ public class BoardModel
         coinTxt.text = string.Format("TOTAL: {0}", PlayerPrefs.GetInt("Coins"));
         currentTxt.text = string.Format("{0}", playerController.Jumps);
         animator.SetBool("isGameOver", true);
-        CanvasGroup canvasgroup = GameObject.Find("Play Panel").GetComponent<CanvasGroup>();
-        canvasgroup.alpha = 0;
+        GameObject.Find("Play Panel").GetComponent<CanvasGroup>().alpha = 0;
         canvas.interactable = true;
         // The overlay darkens by 0.05 per call until alpha reaches 0.7.
         if (imagePanel.color.a < 0.7f)

@@ -75,14 +75,12 @@ public class NavigationController : MonoBehaviour
         canvasGroups[1].interactable = true;
         canvasGroups[1].blocksRaycasts = true;
 
-        var controller = player.GetComponent<PlayerController>();
-        controller.StartGame = true;
+        player.GetComponent<PlayerController>().StartGame = true;
     }
     public void PauseGame(Image image)
     {
         audioSource.Play();
-        var controller = player.GetComponent<PlayerController>();
-        controller.StartGame = false;
+        player.GetComponent<PlayerController>().StartGame = false;
         // A timeScale of 0 stops FixedUpdate everywhere, so the pause has to be undone by
         // RestartGame or GoToMainMenu, both of which set it back to 1.
         Time.timeScale = 0;
@@ -96,8 +94,7 @@ public class NavigationController : MonoBehaviour
     public void RestartGame(Image image)
     {
         audioSource.Play();
-        var controller = player.GetComponent<PlayerController>();
-        controller.StartGame = true;
+        player.GetComponent<PlayerController>().StartGame = true;
         Time.timeScale = 1;
 
         image.color = new Color(0, 0, 0, 0);
@@ -118,15 +115,13 @@ public class NavigationController : MonoBehaviour
         {
             AudioListener.volume = 0.7f;
             PlayerPrefs.SetFloat("Sound", AudioListener.volume);
-            Image image = button.GetComponent<Image>();
-            image.sprite = sound_on;
+            button.GetComponent<Image>().sprite = sound_on;
         }
         else
         {
             AudioListener.volume = 0;
             PlayerPrefs.SetFloat("Sound", AudioListener.volume);
-            Image image = button.GetComponent<Image>();
-            image.sprite = sound_off;
+            button.GetComponent<Image>().sprite = sound_off;
         }
     }
     public void GoToShopScene()

@@ -27,8 +27,7 @@ public class TriggerFrontModel : MonoBehaviour {
             playerController.Direction = 0;
         }
         
-        var animator = other.gameObject.GetComponent<Animator>();
-        animator.SetBool("Walk", false);
+        other.gameObject.GetComponent<Animator>().SetBool("Walk", false);
         playerController.Stop = true;
         // Passes the goat's transform so new blocks are placed relative to where it turned.
         boardController.CreateBlocks(1, other.gameObject.transform); /*Position*/

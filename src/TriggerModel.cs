@@ -25,8 +25,7 @@ public class TriggerModel : MonoBehaviour {
             playerController.Direction = 0;
         }
         
-        var animator = other.gameObject.GetComponent<Animator>();
-        animator.SetBool("Walk", false);
+        other.gameObject.GetComponent<Animator>().SetBool("Walk", false);
         playerController.Stop = true;
         // Block type 0 here versus 1 in TriggerFrontModel is the only behavioural difference.
         boardController.CreateBlocks(0, other.gameObject.transform); /*Position*/
